@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AreaSelect : MonoBehaviour
+{
+   
+
+    // Use this for initialization
+    void Start ()
+    {
+
+     
+    }
+
+    // Update is called once per frame
+    void Update ()
+    {
+		
+	}
+    /// <summary>
+    /// Writes 1 under the key Cityselected and leaves the other area's key as it is.
+    /// </summary>
+    public void City()
+    {
+        PlayerPrefs.SetInt("Cityselected", 1);
+    }
+    public void Village()
+    {
+        PlayerPrefs.SetInt("Villageselected", 1);
+    }
+}
