@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using GUIAnimator;
 
 /// <summary>
 /// Drives the gameplay HUD: countdown, game over on time or health loss, task dialogs, pause with

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
