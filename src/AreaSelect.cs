@@ -18,14 +18,14 @@ public class AreaSelect : MonoBehaviour
 		
 	}
     /// <summary>
-    /// Writes 1 under the key Cityselected and leaves the other area's key as it is.
+    /// Writes 1 under the key CitySelected and leaves the other area's key as it is.
     /// </summary>
     public void City()
     {
-        PlayerPrefs.SetInt("Cityselected", 1);
+        PlayerPrefs.SetInt("CitySelected", 1);
     }
     public void Village()
     {
-        PlayerPrefs.SetInt("Villageselected", 1);
+        PlayerPrefs.SetInt("VillageSelected", 1);
     }
 }

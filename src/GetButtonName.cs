@@ -50,7 +50,7 @@ public class GetButtonName : MonoBehaviour
         count = int.Parse(buttonName);
         if (count == 1)
         {
-            PlayerPrefs.SetInt("Levelno", count);
+            PlayerPrefs.SetInt("SelectLevel", count);
             rotatecheck = true;
             this.gameObject.transform.parent.gameObject.SetActive(false);
             button.SetActive(false);            
@@ -63,7 +63,7 @@ public class GetButtonName : MonoBehaviour
         else if (PlayerPrefs.GetInt("unlockc") >= count || PlayerPrefs.GetInt("unlockv") >= count)
         {
 
-            PlayerPrefs.SetInt("Levelno", count);
+            PlayerPrefs.SetInt("SelectLevel", count);
             rotatecheck = true;
             this.gameObject.transform.parent.gameObject.SetActive(false);
             button.SetActive(false);

@@ -51,10 +51,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 
         // Only a stored AdFree of 1 skips the banner; a missing key reads as 0 and the banner
-        // shows. It is also shown only in the scene named mainmenu.
+        // shows. It is also shown only in the scene named MainMenu.
         if (PlayerPrefs.GetInt("AdFree") != 1)
         {
-            if (Application.loadedLevelName == "mainmenu")
+            if (Application.loadedLevelName == "MainMenu")
             {
                 RequestBanner();         
                 bannerView.Show();

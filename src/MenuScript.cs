@@ -24,7 +24,7 @@ public class MenuScript : MonoBehaviour {
         // would then never finish.
         Time.timeScale = 1;
     }
-    void start()
+    void Start()
     {
         Time.timeScale = 1;
         GetComponent<AudioSource>().Play();

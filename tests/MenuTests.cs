@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using ChartboostSDK;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -57,5 +59,66 @@ public class MenuTests
         Assert.Equal(3, camera.speed);
         Assert.True(Button(0).GetBool("mg") && Button(3).GetBool("challengetrig") && Button(4).GetBool("freetrig") && Button(1).GetBool("title"));
         Assert.Equal(GameObject.Find("MainCamera").transform.position, Camera.main.transform.position);
+    }
+
+    [Fact]
+    public void J7_Google_ads()
+    {
+        Host.Reset();
+        Host.Scene("MainMenu", () => Scene.Make("ads", typeof(GoogleMobileAdsDemoScript)));
+        Host.Load("MainMenu");
+        Host.Frame();
+        Assert.Equal(1, BannerView.Shown);
+
+        var ads = GameObject.Find("ads").GetComponent<GoogleMobileAdsDemoScript>();
+        ads.RequestInterstitial();
+        ads.ShowInterstitial();
+        Assert.Equal(1, InterstitialAd.Shown);
+        TextWriter stdout = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        ads.ShowInterstitial();
+        Console.SetOut(stdout);
+        Assert.Equal(1, InterstitialAd.Shown);
+        Assert.Contains("Interstitial is not ready yet.", log.ToString());
+
+        PlayerPrefs.SetInt("Cash", 5);
+        RewardBasedVideoAd.Instance.Show();
+        Assert.Equal(105, PlayerPrefs.GetInt("Cash"));
+
+        PlayerPrefs.SetInt("AdFree", 1);
+        Host.Load("MainMenu");
+        Host.Frame();
+        Assert.Equal(1, BannerView.Shown);
+    }
+
+    [Fact]
+    public void J46_Old_menu()
+    {
+        Host.Reset();
+        Screen.width = 2048;
+        Screen.height = 1536;
+        GameObject menu = Scene.Make("Menu", typeof(AudioSource), typeof(MenuScript));
+        var sound = new AudioClip();
+        menu.GetComponent<MenuScript>().sound = sound;
+        AudioSource audio = menu.GetComponent<AudioSource>();
+        Host.Frame();
+        Assert.True(audio.isPlaying);
+
+        // Button centres in the 1024 x 768 layout, doubled for the screen, with y up from the bottom.
+        Host.Click(new Vector2(2 * 297, 1536 - 2 * 644));
+        Host.Click(new Vector2(2 * 727, 1536 - 2 * 644));
+        Host.Run(0.1f);
+        Assert.Equal(2, Application.OpenedURLs.Count);
+        Assert.Contains("developer", Application.OpenedURLs[0]);
+        Assert.Contains("details", Application.OpenedURLs[1]);
+
+        Host.Click(new Vector2(2 * 512, 1536 - 2 * 471));
+        Host.Run(0.5f);
+        Assert.Equal(3, audio.PlayedOneShots.Count);
+        Assert.False(Handheld.IndicatorStarted);
+        Host.Run(0.6f);
+        Assert.True(Handheld.IndicatorStarted);
+        Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
     }
 }
