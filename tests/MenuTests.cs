@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using ChartboostSDK;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -59,6 +60,72 @@ public class MenuTests
         Assert.Equal(3, camera.speed);
         Assert.True(Button(0).GetBool("mg") && Button(3).GetBool("challengetrig") && Button(4).GetBool("freetrig") && Button(1).GetBool("title"));
         Assert.Equal(GameObject.Find("MainCamera").transform.position, Camera.main.transform.position);
+    }
+
+    static MainMenu StartMenu()
+    {
+        Host.Load("MainMenu");
+        Host.Frame();
+        return GameObject.Find("Menu").GetComponent<MainMenu>();
+    }
+
+    [Fact]
+    public void J3_Rate_us_prompt()
+    {
+        Host.Reset();
+        Host.Scene("MainMenu", Program.MainMenu);
+        MainMenu menu = StartMenu();
+        for (int starts = 1; !menu.RateNow.activeSelf; starts++)
+        {
+            Assert.True(starts < 3);
+            menu = StartMenu();
+        }
+        menu.No();
+        Assert.False(menu.RateNow.activeSelf);
+        Assert.False(StartMenu().RateNow.activeSelf);
+        Assert.False(StartMenu().RateNow.activeSelf);
+        menu = StartMenu();
+        Assert.True(menu.RateNow.activeSelf);
+        menu.Yes();
+        Assert.False(menu.RateNow.activeSelf);
+        Assert.Contains("details", Application.OpenedURLs.Single());
+    }
+
+    [Fact]
+    public void J4_More_games()
+    {
+        Host.Reset();
+        Scene.Make("Menu", typeof(MainMenu)).GetComponent<MainMenu>().MoreGames();
+        Assert.Contains("developer", Application.OpenedURLs.Single());
+    }
+
+    [Fact]
+    public void J5_Challenge()
+    {
+        Host.Reset();
+        Host.Scene("MainMenu", Program.MainMenu);
+        MainMenu menu = StartMenu();
+        menu.Challenge();
+        Assert.Equal(1, InterstitialAd.Shown);
+        menu.ads.GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
+        Assert.Equal(2, InterstitialAd.Shown);
+        Assert.Equal(new[] { 0, 1, 1, 0 }, new[] { "FreeMode", "LevelMode", "AreaCanvas", "DogCanvas" }.Select(PlayerPrefs.GetInt));
+        Host.Frame();
+        Assert.Equal("LevelandDog", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void J6_Free_mode()
+    {
+        Host.Reset();
+        Host.Scene("MainMenu", Program.MainMenu);
+        LevelSelection_Script.rotatecheck = false;
+        StartMenu().FreeMode();
+        Assert.Equal(1, InterstitialAd.Shown);
+        Assert.Equal(new[] { 1, 0, 0, 1 }, new[] { "FreeMode", "LevelMode", "AreaCanvas", "DogCanvas" }.Select(PlayerPrefs.GetInt));
+        Assert.True(LevelSelection_Script.rotatecheck);
+        Host.Frame();
+        Assert.Equal("LevelandDog", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
