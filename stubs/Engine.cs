@@ -84,8 +84,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            foreach (Behaviour b in components.OfType<Behaviour>().ToList())
-                if (Host.FindMessage(b.GetType(), methodName) != null) Host.Send(b, methodName);
+            foreach (Behaviour b in components.OfType<Behaviour>().ToList()) Host.Send(b, methodName);
         }
 
         public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
