@@ -177,6 +177,7 @@ public class ActiveObjects : MonoBehaviour {
 	IEnumerator wait1()
 	{
 		yield return new WaitForSeconds(delayTime);
+		CancelInvoke("Toggle");
 		startScene[0].SetActive(false);		
 		initialCamera.SetActive(false);	
 		player.SetActive(true);		

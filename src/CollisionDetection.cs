@@ -26,7 +26,8 @@ public class CollisionDetection : MonoBehaviour {
 			if(PlayerPrefs.GetInt("SelectLevel")==2)
             {
 				GuiController.missionComplete = true;
-				GetComponent<AudioSource>().PlayOneShot(enemyDeathSound);
+				// The enemy goes at the end of this frame, so the sound plays from an object of its own.
+				AudioSource.PlayClipAtPoint(enemyDeathSound, transform.position);
 				Destroy(gameObject);
 			}
 
@@ -41,7 +42,7 @@ public class CollisionDetection : MonoBehaviour {
 				}
 				if(BombDisposeTimer.noOfDetections==2)
             	{
-					GetComponent<AudioSource>().PlayOneShot(enemyDeathSound);
+					AudioSource.PlayClipAtPoint(enemyDeathSound, transform.position);
 					GuiController.missionComplete = true;
 
 

@@ -95,7 +95,8 @@ public class GetButtonName : MonoBehaviour
 
             }
             // "unlockv" n hides lock n-2 and saves the count as n-2, for example 5 hides
-            // VillageLock[3] and saves 3. Values outside 2..8 do nothing.
+            // VillageLock[3] and saves 3. A later visit with the same n hides that lock again, as
+            // the loop above stops short of it. Values outside 2..8 do nothing.
             switch (PlayerPrefs.GetInt("unlockv"))
             {
                 case 2:
@@ -109,37 +110,37 @@ public class GetButtonName : MonoBehaviour
 
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 0)
+                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 1)
                         break;
                     VillageLock[1].SetActive(false);
                     PlayerPrefs.SetInt("VillageLevelUnlock", 1);
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 1)
+                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 2)
                         break;
                     VillageLock[2].SetActive(false);
                     PlayerPrefs.SetInt("VillageLevelUnlock", 2);
                     break;
                 case 5:
-                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 2)
+                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 3)
                         break;
                     VillageLock[3].SetActive(false);
                     PlayerPrefs.SetInt("VillageLevelUnlock", 3);
                     break;
                 case 6:
-                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 3)
+                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 4)
                         break;
                     VillageLock[4].SetActive(false);
                     PlayerPrefs.SetInt("VillageLevelUnlock", 4);
                     break;
                 case 7:
-                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 4)
+                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 5)
                         break;
                     VillageLock[5].SetActive(false);
                     PlayerPrefs.SetInt("VillageLevelUnlock", 5);
                     break;
                 case 8:
-                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 5)
+                    if (PlayerPrefs.GetInt("VillageLevelUnlock") > 6)
                         break;
                     VillageLock[6].SetActive(false);
                     PlayerPrefs.SetInt("VillageLevelUnlock", 6);
@@ -165,38 +166,36 @@ public class GetButtonName : MonoBehaviour
 
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 0)
+                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 1)
                         break;
                     CityLock[1].SetActive(false);
                     PlayerPrefs.SetInt("CityLevelUnlock", 1);
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 1)
+                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 2)
                         break;
                     CityLock[2].SetActive(false);
                     PlayerPrefs.SetInt("CityLevelUnlock", 2);
                     break;
                 case 5:
-                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 2)
+                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 3)
                         break;
                     CityLock[3].SetActive(false);
                     PlayerPrefs.SetInt("CityLevelUnlock", 3);
                     break;
                 case 6:
-                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 3)
+                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 4)
                         break;
                     CityLock[4].SetActive(false);
                     PlayerPrefs.SetInt("CityLevelUnlock", 4);
                     break;
                 case 7:
-                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 4)
+                    if (PlayerPrefs.GetInt("CityLevelUnlock") > 5)
                         break;
                     CityLock[5].SetActive(false);
                     PlayerPrefs.SetInt("CityLevelUnlock", 5);
                     break;
                 case 8:
-                    // Differs from case 8 on the village side, which stops when the count is above
-                    // 5.
                     if (PlayerPrefs.GetInt("CityLevelUnlock") > 6)
                         break;
                     CityLock[6].SetActive(false);

@@ -24,7 +24,8 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     void Awake()
     {
-        RequestBanner();
+        if (PlayerPrefs.GetInt("AdFree") != 1 && Application.loadedLevelName == "MainMenu")
+            RequestBanner();
     }
 
     // Use this for initialization
@@ -69,14 +70,18 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         string adUnitId = "ca-app-pub-0000000000000000/0000000000";
 
+        // A banner from an earlier request goes before its field is replaced.
+        if (bannerView != null)
+            bannerView.Destroy();
+
         // Create a 320x50 banner at the top of the screen.
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
         // Called when an ad request has successfully loaded.
         bannerView.OnAdLoaded += HandleAdLoaded;
         // Called when an ad request failed to load.
         bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-        // Called when an ad request has successfully loaded.
-        bannerView.OnAdLoaded += HandleAdOpened;
+        // Called when an ad is opened.
+        bannerView.OnAdOpening += HandleAdOpened;
         // Called when the user returned from the app after an ad click.
         bannerView.OnAdClosed += HandleAdClosed;
         // Called when the ad click caused the user to leave the application.
@@ -150,6 +155,19 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         {
             MonoBehaviour.print("Interstitial is not ready yet.");
         }
+    }
+
+    void OnDestroy()
+    {
+        // The shared rewarded-video object outlives this script, so its handlers come off here.
+        RewardBasedVideoAd video = GoogleMobileAds.Api.RewardBasedVideoAd.Instance;
+        video.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        video.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        video.OnAdOpening -= HandleRewardBasedVideoOpened;
+        video.OnAdStarted -= HandleRewardBasedVideoStarted;
+        video.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        video.OnAdClosed -= HandleRewardBasedVideoClosed;
+        video.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
 
     #region Banner callback handlers

@@ -36,9 +36,8 @@ public class GuiController : MonoBehaviour {
     public static bool pause = false;
 	void Start () {
 
-		PlayerPrefs.SetInt("SelectLevel" , 10) ;
-		// Keeps SelectLevel a valid index into message and typingSound. With 6 messages it becomes
-		// 5.
+		// Keeps SelectLevel a valid index into message and typingSound. A level past the last
+		// message uses the last one.
 		if( PlayerPrefs.GetInt("SelectLevel")  > message.Length-1)
 		{
 			PlayerPrefs.SetInt("SelectLevel" , message.Length-1);
@@ -193,7 +192,7 @@ public class GuiController : MonoBehaviour {
 				}
 				ObjectivePanel.SetActive(false);
 				movejoystick[PlayerSelection_Script.BIKEIndex].SetActive(true);
-				if(PlayerPrefs.GetInt("SelectLevel")==0 && enemy.GetComponent<EnemyAI>()) {
+				if(PlayerPrefs.GetInt("SelectLevel")==0 && enemy && enemy.GetComponent<EnemyAI>()) {
 					enemy.GetComponent<EnemyAI>().enabled = true;
 				}
 			}

@@ -286,19 +286,20 @@ void On_JoystickMove(MovingJoystick move)
     
 	void Update()
 	{
-	// While either flag stays set, this runs every frame, queuing another WaitActivate each time.
-	// Each queued call fires 5 s after it was scheduled.
+	// While either flag stays set, this runs every frame; one WaitActivate at a time is queued,
+	// 5 s after the first frame that finds a flag set.
 	if(myprefabshit.shitting || MyprefebScript.Pissing)
 	{
 	Joysticactive.GetComponent<EasyJoystick>().isActivated = false;
 	// The name must match the method name exactly, because Invoke looks it up by string.
+	if(!IsInvoking("WaitActivate"))
 	Invoke("WaitActivate",5);
 	}
 	}
 	
 	/// <summary>
-	/// The first queued call to fire turns the joystick back on. It also clears both flags, which
-	/// stops Update from queuing more.
+	/// Turns the joystick back on. It also clears both flags, which stops Update from queuing
+	/// another call.
 	/// </summary>
 	void WaitActivate()
 	{

@@ -79,7 +79,7 @@ public class MainMenu : MonoBehaviour {
 	}
 
 	public void MoreGames(){
-		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Sample%20Developer&hl=en\t");
+		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Sample%20Developer&hl=en");
 	}
 
 	public void Yes(){

@@ -107,8 +107,8 @@ public class Person1 : MonoBehaviour
         }
 
         // "Hitebydog" holds only the figure most recently hit three times. When another figure is
-        // hit three times, this branch stops matching.
-        if (PlayerPrefs.GetInt("Hitebydog") == 1)
+        // hit three times, this branch stops matching. Only Person1 flees here.
+        if (gameObject.transform.name == "Person1" && PlayerPrefs.GetInt("Hitebydog") == 1)
         {
 
             if (number == 1)

@@ -38,10 +38,8 @@ public class dummy : MonoBehaviour
             this.gameObject.GetComponent<Animator>().SetInteger("randomint", Random.Range(0, 100));
         }
 
-        // This block has no name check, so it runs on any dummy once "Hittbydog" is 1. number
-        // starts at 1, and only the Dummy4 and Dummy5 branches change it, so other figures still
-        // walk toward point1 and vanish.
-        if (PlayerPrefs.GetInt("Hittbydog") == 1 && number == 1)
+        // Dummy1 walks toward point1 and vanishes once "Hittbydog" is 1.
+        if (this.gameObject.transform.name == "Dummy1" && PlayerPrefs.GetInt("Hittbydog") == 1 && number == 1)
         {
             var distn = (point1.position - transform.position).magnitude;
             // The 1-unit band works as the arrival radius. At exactly 1 neither branch fires, so
@@ -223,8 +221,8 @@ public class dummy : MonoBehaviour
             }
         }
 
-        // Dummy6 mirrors Dummy4 but uses number3. Its knocked-out run shares number3 with the
-        // patrol, so the run picks up whichever leg the patrol was on.
+        // Dummy6 mirrors Dummy4: the patrol uses number3 and the knocked-out run uses number, so
+        // the patrol's turn at point2 does not send the run back to point1.
         if (this.gameObject.transform.name == "Dummy6")
         {
             if (number3 == 1)
@@ -266,7 +264,7 @@ public class dummy : MonoBehaviour
 
             if (PlayerPrefs.GetInt("Hittbydog") == 6)
             {
-                if (number3 == 1)
+                if (number == 1)
                 {
                     var distn = (point1.position - transform.position).magnitude;
                     if (distn > 1f)
@@ -281,11 +279,11 @@ public class dummy : MonoBehaviour
                     }
                     if (distn < 1f)
                     {
-                        number3 = 2;
+                        number = 2;
                     }
 
                 }
-                else if (number3 == 2)
+                else if (number == 2)
                 {
                     var distn = (point2.position - transform.position).magnitude;
                     if (distn > 1f)

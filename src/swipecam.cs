@@ -7,7 +7,7 @@ public class swipecam : MonoBehaviour {
 	public float direction = -1.0f;
 	Vector3 OriginalRotation;
 	Touch inItTouch = new Touch();
-	MovingJoystick move;
+	MovingJoystick move = new MovingJoystick();
 
 	void Start () {
 		OriginalRotation = gameObject.transform.eulerAngles;

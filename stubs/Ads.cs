@@ -36,14 +36,17 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>How many banners have been shown.</summary>
         public static int Shown { get; internal set; }
+        /// <summary>How many banners are loaded and not destroyed: the plugin puts a loaded banner on screen.</summary>
+        public static int Live { get; internal set; }
         bool loaded;
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed, OnAdLeavingApplication;
+        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
 
         public void LoadAd(AdRequest request)
         {
+            if (!loaded) Live++;
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
@@ -51,6 +54,12 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             if (loaded) Shown++;
+        }
+
+        public void Destroy()
+        {
+            if (loaded) Live--;
+            loaded = false;
         }
     }
 

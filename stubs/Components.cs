@@ -162,5 +162,12 @@ namespace UnityEngine
         public readonly List<AudioClip> PlayedOneShots = new List<AudioClip>();
         public void Play() { isPlaying = true; }
         public void PlayOneShot(AudioClip clip) { PlayedOneShots.Add(clip); }
+        /// <summary>Plays the clip on an object of its own, named as the engine names it, so it outlives the caller.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var player = new GameObject("One shot audio");
+            player.transform.position = position;
+            player.AddComponent<AudioSource>().PlayOneShot(clip);
+        }
     }
 }

@@ -131,6 +131,8 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
+        public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(p => p.target == this && p.method == methodName); }
+        public bool IsInvoking(string methodName) => Host.invokes.Exists(p => p.target == this && p.method == methodName);
         public Coroutine StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); return new Coroutine(); }
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Send(this, methodName));
         public static void print(object message) { Debug.Log(message); }

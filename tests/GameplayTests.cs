@@ -377,6 +377,9 @@ public class GameplayTests
         Host.Run(0.2f);
         Assert.True(stick.isActivated);
         Assert.False(MyprefebScript.Pissing || myprefabshit.shitting);
+        myprefabshit.shitting = true;
+        Host.Run(4.8f);
+        Assert.True(myprefabshit.shitting && !stick.isActivated);
     }
 
     static Arrow Pointer(int levelMode, int city, int level)
@@ -516,6 +519,7 @@ public class GameplayTests
         person = Figure("Person1", typeof(Person1));
         person.GetComponent<Person1>().point1 = Point(6);
         person.GetComponent<Person1>().point2 = Point(-6);
+        GameObject bystander = Put(Figure("Person2", typeof(Person1)), 20, 0, 0, "Person2");
         animator = person.GetComponent<Animator>();
         Host.Run(1);
         Assert.Equal(0.25f, animator.GetFloat("speed"));
@@ -524,6 +528,7 @@ public class GameplayTests
         Assert.Equal(0.75f, animator.GetFloat("speed"));
         Host.Run(1);
         Assert.False(person.activeSelf);
+        Assert.True(bystander.activeSelf);
     }
 
     [Fact]
@@ -535,6 +540,7 @@ public class GameplayTests
         GameObject figure = Figure("Dummy1", typeof(dummy));
         figure.GetComponent<dummy>().point1 = Point(6);
         figure.GetComponent<dummy>().point2 = Point(-6);
+        GameObject bystander = Put(Figure("Dummy2", typeof(dummy)), 20, 0, 0, "Dummy2");
         Animator animator = figure.GetComponent<Animator>();
         Host.Run(1);
         Assert.Equal(0, PlayerPrefs.GetInt("Hittbydog"));
@@ -550,6 +556,18 @@ public class GameplayTests
         Host.Run(2);
         Assert.False(figure.activeSelf);
         Assert.InRange(figure.transform.position.z, 5, 6);
+        Assert.True(bystander.activeSelf);
+
+        Host.Reset();
+        teeth = Teeth();
+        figure = Figure("Dummy6", typeof(dummy));
+        figure.GetComponent<dummy>().point1 = Point(6);
+        figure.GetComponent<dummy>().point2 = Point(-6);
+        Host.Frame();
+        Bite(teeth, figure, 3);
+        Assert.Equal(6, PlayerPrefs.GetInt("Hittbydog"));
+        Host.Run(6);
+        Assert.False(figure.activeSelf);
     }
 
     [Fact]

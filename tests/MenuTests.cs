@@ -135,7 +135,7 @@ public class MenuTests
         Host.Scene("MainMenu", () => Scene.Make("ads", typeof(GoogleMobileAdsDemoScript)));
         Host.Load("MainMenu");
         Host.Frame();
-        Assert.Equal(1, BannerView.Shown);
+        Assert.Equal((1, 1), (BannerView.Shown, BannerView.Live));
 
         var ads = GameObject.Find("ads").GetComponent<GoogleMobileAdsDemoScript>();
         ads.RequestInterstitial();
@@ -149,14 +149,15 @@ public class MenuTests
         Assert.Equal(1, InterstitialAd.Shown);
         Assert.Contains("Interstitial is not ready yet.", log.ToString());
 
-        PlayerPrefs.SetInt("Cash", 5);
-        RewardBasedVideoAd.Instance.Show();
-        Assert.Equal(105, PlayerPrefs.GetInt("Cash"));
-
+        // Ad-free: no new banner loads; the one from before stays up.
         PlayerPrefs.SetInt("AdFree", 1);
         Host.Load("MainMenu");
         Host.Frame();
-        Assert.Equal(1, BannerView.Shown);
+        Assert.Equal((1, 1), (BannerView.Shown, BannerView.Live));
+
+        PlayerPrefs.SetInt("Cash", 5);
+        RewardBasedVideoAd.Instance.Show();
+        Assert.Equal(105, PlayerPrefs.GetInt("Cash"));
     }
 
     [Fact]

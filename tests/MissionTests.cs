@@ -58,6 +58,11 @@ public class MissionTests
         Assert.Equal(new Vector3(0, 4, 0), objects.initialCamera.transform.position);
         Host.Run(2);
         Assert.Equal(new Vector3(0, 2, 0), objects.initialCamera.transform.position);
+        ActiveObjects.activewait = true;
+        Host.Run(3.05f);
+        objects.player.transform.position = new Vector3(9, 9, 9);
+        Host.Run(4);
+        Assert.Equal(new Vector3(9, 9, 9), objects.player.transform.position);
 
         Host.Reset();
         objects = Level(15);
@@ -133,7 +138,8 @@ public class MissionTests
     public void J39_Mission_panels()
     {
         Host.Reset();
-        GuiController gui = Mission("a", "b", "Run!");
+        PlayerPrefs.SetInt("SelectLevel", 2);
+        GuiController gui = Mission("a", "b", "Run!", "Go!");
         Host.Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("SelectLevel"));
         Assert.Equal(new[] { gui.typingSound[2] }, gui.GetComponent<AudioSource>().PlayedOneShots);
@@ -173,9 +179,10 @@ public class MissionTests
         Assert.True(StaticsAndVideoHandle.dogSelection && gui.loadingPanel.activeSelf);
 
         Host.Reset();
+        PlayerPrefs.SetInt("SelectLevel", 12);
         gui = Mission(Enumerable.Range(0, 12).Select(i => "m" + i).ToArray());
         Host.Frame();
-        Assert.Equal(10, PlayerPrefs.GetInt("SelectLevel"));
+        Assert.Equal(11, PlayerPrefs.GetInt("SelectLevel"));
         gui.BtnController("Start");
         GuiController.missionComplete = true;
         Host.Run(6.4f);
@@ -224,10 +231,9 @@ public class MissionTests
         GuiController.missionComplete = GuiController.gameOver = false;
         PlayerPrefs.SetInt("SelectLevel", 2);
         GameObject enemy = Enemy(new Vector3(0, 0, 50)), player = Player(new Vector3(0, 0, 50));
-        AudioSource audio = enemy.GetComponent<AudioSource>();
         Host.Frame();
         Assert.True(GuiController.missionComplete && enemy == null);
-        Assert.Single(audio.PlayedOneShots);
+        Assert.Single(GameObject.Find("One shot audio").GetComponent<AudioSource>().PlayedOneShots);
 
         Host.Reset();
         GuiController.missionComplete = false;

@@ -74,6 +74,13 @@ public class SelectionTests
         Assert.False(dogSelect.activeSelf);
         Host.Run(0.2f);
         Assert.True(dogSelect.activeSelf);
+
+        // The map opened again with the counter unchanged keeps the newest level unlocked.
+        row.SetActive(true);
+        foreach (GameObject l in locks) l.SetActive(true);
+        Level("7");
+        Host.Frame();
+        Assert.Equal(new[] { false, false, false, false, true, true, true }, locks.Select(l => l.activeSelf));
     }
 
     [Fact]
