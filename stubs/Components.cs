@@ -119,7 +119,6 @@ namespace UnityEngine
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
         public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
     }
 
     public class AnimationClip : Object { }
@@ -162,7 +161,7 @@ namespace UnityEngine
         public readonly List<AudioClip> PlayedOneShots = new List<AudioClip>();
         public void Play() { isPlaying = true; }
         public void PlayOneShot(AudioClip clip) { PlayedOneShots.Add(clip); }
-        /// <summary>Plays the clip on an object of its own, named as the engine names it, so it outlives the caller.</summary>
+        /// <summary>Plays the clip from an object of its own at that point, so the sound outlives the caller.</summary>
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
             var player = new GameObject("One shot audio");

@@ -131,8 +131,8 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(p => p.target == this && p.method == methodName); }
-        public bool IsInvoking(string methodName) => Host.invokes.Exists(p => p.target == this && p.method == methodName);
+        public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
+        public bool IsInvoking(string methodName) => Host.IsInvoking(this, methodName);
         public Coroutine StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); return new Coroutine(); }
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Send(this, methodName));
         public static void print(object message) { Debug.Log(message); }
@@ -150,7 +150,6 @@ namespace UnityEngine
         public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 forward => rotation * Vector3.forward;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
