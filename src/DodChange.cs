@@ -16,7 +16,7 @@ public class DodChange : MonoBehaviour {
 	void Start () {
 		// Keeps the screen awake, since play is driven by the joystick and may not register as
 		// touch activity for long stretches.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep; // Когда экран не спит
+		Screen.sleepTimeout = SleepTimeout.NeverSleep; // Когда экран не спит
 	}
 	
 	// Update is called once per frame

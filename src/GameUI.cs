@@ -110,7 +110,7 @@ public class GameUI : MonoBehaviour
                 Time.timeScale = 0;
                 // Overrides the countdown text, which would otherwise show a negative time once
                 // TotalTime drops below zero.
-                Timetext.text = "0:00".ToString();
+                Timetext.text = "0:00";
                 GameOver.SetActive(true);
                 // Controls must have at least 5 entries.
                 Controls[4].SetActive(false);

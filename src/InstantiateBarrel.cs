@@ -33,7 +33,7 @@ public class InstantiateBarrel : MonoBehaviour
 		
 		
 		// The copy starts inactive so it stays hidden and untouchable during the wait.
-		GameObject clone = (GameObject)Instantiate(obj, new Vector3(pos.x, pos.y, pos.z), Quaternion.identity);
+		GameObject clone = (GameObject)Instantiate(obj, pos, Quaternion.identity);
 		clone.SetActive(false);
 		yield return new WaitForSeconds(7);
      

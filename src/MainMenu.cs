@@ -20,7 +20,7 @@ public class MainMenu : MonoBehaviour {
 		Time.timeScale = 1;
 		ads.GetComponent<GoogleMobileAdsDemoScript> ().RequestInterstitial ();
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		anim1 = Camera.main.GetComponent<Animator>();
 		anim3 = gameObject.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Animator>();			// for pressplay animation
