@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps only the joystick at the selected bike index active.
+/// Keeps only the joystick at the selected dog index active.
 /// </summary>
 public class Activate_JoyStick : MonoBehaviour {
 
@@ -11,9 +11,9 @@ public class Activate_JoyStick : MonoBehaviour {
 	{
 		for(int i=0;i<joysticks.Length;i++)
 		{
-			if(i==PlayerSelection_Script.BIKEIndex)
+			if(i==PlayerSelection_Script.DogIndex)
 			{
-				joysticks[PlayerSelection_Script.BIKEIndex].SetActive(true);
+				joysticks[PlayerSelection_Script.DogIndex].SetActive(true);
 			}
 			else
 			{

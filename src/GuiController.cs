@@ -42,7 +42,7 @@ public class GuiController : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("SelectLevel" , message.Length-1);
 		}
-		PlayerPrefs.SetInt("SelectDog" , PlayerSelection_Script.BIKEIndex);
+		PlayerPrefs.SetInt("SelectDog" , PlayerSelection_Script.DogIndex);
 		// Static fields keep their values across scene loads, so a restart has to clear them here.
 		Time.timeScale = 1;	
 		pause = false;	
@@ -52,7 +52,7 @@ public class GuiController : MonoBehaviour {
 		StartCoroutine (TypeText ());
 		PlayerPrefs.SetInt("missionComplete",0);
 		// The joystick stays hidden until Start is pressed on the objective panel.
-		movejoystick[PlayerSelection_Script.BIKEIndex].SetActive (false);
+		movejoystick[PlayerSelection_Script.DogIndex].SetActive (false);
 		// GameObject.Find returns null when no active object is named "Admob", and SendMessage
 		// would then throw.
 		GameObject.Find ("Admob").SendMessage ("RequestInterstitial");
@@ -71,7 +71,7 @@ public class GuiController : MonoBehaviour {
         if (pause == true)
         {
             jumpButton.SetActive(false);
-            movejoystick[PlayerSelection_Script.BIKEIndex].SetActive(false);
+            movejoystick[PlayerSelection_Script.DogIndex].SetActive(false);
             PausePanel.SetActive(true);
             ObjectivePanel.SetActive(false);
             Sound.SetActive(false);
@@ -79,7 +79,7 @@ public class GuiController : MonoBehaviour {
         else if (gameOver == true)
         {
             jumpButton.SetActive(false);
-            movejoystick[PlayerSelection_Script.BIKEIndex].SetActive(false);
+            movejoystick[PlayerSelection_Script.DogIndex].SetActive(false);
             PausePanel.SetActive(false);
             ObjectivePanel.SetActive(false);
             GamePlayPanel.SetActive(false);
@@ -88,7 +88,7 @@ public class GuiController : MonoBehaviour {
         else if (missionComplete == true)
         {
             jumpButton.SetActive(false);
-            movejoystick[PlayerSelection_Script.BIKEIndex].SetActive(false);
+            movejoystick[PlayerSelection_Script.DogIndex].SetActive(false);
             PausePanel.SetActive(false);
             GamePlayPanel.SetActive(false);
             ObjectivePanel.SetActive(false);
@@ -191,7 +191,7 @@ public class GuiController : MonoBehaviour {
 					enemy.transform.parent = null;
 				}
 				ObjectivePanel.SetActive(false);
-				movejoystick[PlayerSelection_Script.BIKEIndex].SetActive(true);
+				movejoystick[PlayerSelection_Script.DogIndex].SetActive(true);
 				if(PlayerPrefs.GetInt("SelectLevel")==0 && enemy && enemy.GetComponent<EnemyAI>()) {
 					enemy.GetComponent<EnemyAI>().enabled = true;
 				}
@@ -205,7 +205,7 @@ public class GuiController : MonoBehaviour {
 				GamePlayPanel.SetActive(true);
 				PausePanel.SetActive(false);
 				Time.timeScale = 1;
-				movejoystick[PlayerSelection_Script.BIKEIndex].SetActive(true);
+				movejoystick[PlayerSelection_Script.DogIndex].SetActive(true);
 			}
 			else if(btnName == "Restart") {
 				// Pause set timeScale to 0, so it goes back to 1 before leaving.

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Player choice screen; BIKEIndex is the chosen player, which picks the joystick to show.
+/// Player choice screen; DogIndex is the chosen dog, which picks the joystick to show.
 /// </summary>
 public class PlayerSelection_Script : MonoBehaviour
 {
-    public static int BIKEIndex;
+    public static int DogIndex;
 }

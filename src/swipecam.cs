@@ -6,7 +6,7 @@ public class swipecam : MonoBehaviour {
 	public float RotationSpeed = 0.2f;
 	public float direction = -1.0f;
 	Vector3 OriginalRotation;
-	Touch inItTouch = new Touch();
+	Touch initialTouch = new Touch();
 	MovingJoystick move = new MovingJoystick();
 
 	void Start () {
@@ -18,14 +18,14 @@ public class swipecam : MonoBehaviour {
 	void Update () {
 		foreach(Touch touch in Input.touches) {
 			if (touch.phase == TouchPhase.Began) {
-				inItTouch = touch;
+				initialTouch = touch;
 			}
 			else if (touch.phase == TouchPhase.Moved) {
 				// Swipes rotate when either joystick axis is zero; only both nonzero resets
 				// rotation.
 				if (move.joystickAxis.y == 0 || move.joystickAxis.x == 0) {
-				float deltaX = inItTouch.position.x - touch.position.x;
-				float deltaY = inItTouch.position.y - touch.position.y;
+				float deltaX = initialTouch.position.x - touch.position.x;
+				float deltaY = initialTouch.position.y - touch.position.y;
 				// Delta runs from the touch start, so speed grows with drag: 100 px, 0.016 s gives
 				// -0.32°.
 				rotationY += deltaX * Time.deltaTime * RotationSpeed * direction;
@@ -35,7 +35,7 @@ public class swipecam : MonoBehaviour {
 				}
 			}
 			else if (touch.phase == TouchPhase.Ended) {
-				inItTouch = new Touch(); 
+				initialTouch = new Touch(); 
 			}
 		}
 	}

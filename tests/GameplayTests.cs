@@ -684,7 +684,7 @@ public class GameplayTests
     public void J36_Joystick_by_index()
     {
         Host.Reset();
-        PlayerSelection_Script.BIKEIndex = 2;
+        PlayerSelection_Script.DogIndex = 2;
         Activate_JoyStick activate = Scene.Make("Joysticks", typeof(Activate_JoyStick)).GetComponent<Activate_JoyStick>();
         activate.joysticks = Many("Joystick", 4);
         activate.joysticks[2].SetActive(false);

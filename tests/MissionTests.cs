@@ -111,7 +111,7 @@ public class MissionTests
 
     static GuiController Mission(params string[] message)
     {
-        PlayerSelection_Script.BIKEIndex = 0;
+        PlayerSelection_Script.DogIndex = 0;
         ActiveObjects.activewait = false;
         GuiController gui = Scene.Make("GUI", typeof(GuiController), typeof(AudioSource)).GetComponent<GuiController>();
         gui.message = message;
