@@ -67,7 +67,7 @@ public class GameplayTests
     static readonly float[][] LevelTimes = { new float[] { 60, 60, 80, 90, 90, 100, 100, 110 }, new float[] { 60, 60, 60, 80, 90, 100, 100, 110 } };
 
     [Fact]
-    public void J16_Level_setup()
+    public void Level_setup()
     {
         foreach ((int mode, int city, int level) in Enumerable.Range(0, 16).Select(i => (1, i / 8, i % 8 + 1)).Append((0, 1, 1)))
         {
@@ -96,7 +96,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J17_HUD_start_and_task()
+    public void HUD_start_and_task()
     {
         Host.Reset();
         Level(1, 1, 3, 2);
@@ -137,7 +137,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J18_Countdown_and_time_out()
+    public void Countdown_and_time_out()
     {
         Host.Reset();
         Level(1, 1, 1, 0);
@@ -160,7 +160,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J19_Health_loss()
+    public void Health_loss()
     {
         Host.Reset();
         Level(1, 0, 1, 1);
@@ -181,7 +181,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J20_Pause_and_sensitivity()
+    public void Pause_and_sensitivity()
     {
         Host.Reset();
         Level(1, 0, 1, 0);
@@ -212,7 +212,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J21_Leave_the_level()
+    public void Leave_the_level()
     {
         Host.Reset();
         Level(1, 0, 1, 0);
@@ -266,7 +266,7 @@ public class GameplayTests
             .Select(b => b.GetComponent<Button>().enabled).ToArray();
 
     [Fact]
-    public void J22_Dog_actions()
+    public void Dog_actions()
     {
         Host.Reset();
         DodChange change = Dogs();
@@ -319,7 +319,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J23_Look_sensitivity()
+    public void Look_sensitivity()
     {
         Host.Reset();
         DodChange change = Dogs();
@@ -332,7 +332,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J24_Joystick_animation()
+    public void Joystick_animation()
     {
         Host.Reset();
         EasyJoystick stick = Scene.Make("Move_Turn_Joystick", typeof(EasyJoystick)).GetComponent<EasyJoystick>();
@@ -392,7 +392,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J25_Objective_arrow()
+    public void Objective_arrow()
     {
         Arrow arrow = Pointer(1, 0, 2);
         Put(arrow.target[1].gameObject, 10, 0, 0, "PissV");
@@ -427,7 +427,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J26_Free_mode_camera()
+    public void Free_mode_camera()
     {
         Host.Reset();
         PlayerPrefs.SetInt("FreeMode", 1);
@@ -456,7 +456,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J27_Intro_walk()
+    public void Intro_walk()
     {
         Host.Reset();
         dogmove walk = Scene.Make("Dog", typeof(dogmove)).GetComponent<dogmove>();
@@ -495,7 +495,7 @@ public class GameplayTests
     static Transform Point(float z) => Put(Scene.Make("Point"), 0, 0, z).transform;
 
     [Fact]
-    public void J28_Pedestrians()
+    public void Pedestrians()
     {
         Host.Reset();
         PlayerPrefs.SetInt("Hitebydog", 3);
@@ -532,7 +532,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J29_Dummies()
+    public void Dummies()
     {
         Host.Reset();
         PlayerPrefs.SetInt("Hittbydog", 3);
@@ -571,7 +571,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J30_Poop_target()
+    public void Poop_target()
     {
         Host.Reset();
         GameObject target = Scene.Make("PoopTarget");
@@ -587,7 +587,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J31_Ball_reset()
+    public void Ball_reset()
     {
         Host.Reset();
         GameObject ball = Scene.Make("Ball", typeof(Collider), typeof(Rigidbody), typeof(ResetPosition_Script));
@@ -611,7 +611,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J32_Star()
+    public void Star()
     {
         Host.Reset();
         star s = Scene.Make("Star", typeof(Collider), typeof(star)).GetComponent<star>();
@@ -629,7 +629,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J33_Spinning_weapon()
+    public void Spinning_weapon()
     {
         Host.Reset();
         GameObject weapon = Scene.Make("Weapon", typeof(Weapon_Rotation));
@@ -640,7 +640,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J34_Swipe_camera()
+    public void Swipe_camera()
     {
         Host.Reset();
         GameObject view = Scene.Make("View", typeof(swipecam));
@@ -652,7 +652,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J35_Touchpads()
+    public void Touchpads()
     {
         Host.Reset();
         Put(Scene.Make("Main Camera", typeof(Camera)), 0, 0, 0, "MainCamera");
@@ -681,7 +681,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void J36_Joystick_by_index()
+    public void Joystick_by_index()
     {
         Host.Reset();
         PlayerSelection_Script.DogIndex = 2;

@@ -14,7 +14,7 @@ public class MenuTests
         GameObject.Find("Menu").transform.GetChild(0).GetChild(index).GetComponent<Animator>();
 
     [Fact]
-    public void J1_Splash()
+    public void Splash()
     {
         Host.Reset();
         PlayerPrefs.SetInt("CamStop", 1);
@@ -37,7 +37,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_Main_menu_intro()
+    public void Main_menu_intro()
     {
         Host.Reset();
         Host.Scene("MainMenu", Program.MainMenu);
@@ -70,7 +70,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_Rate_us_prompt()
+    public void Rate_us_prompt()
     {
         Host.Reset();
         Host.Scene("MainMenu", Program.MainMenu);
@@ -92,7 +92,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_More_games()
+    public void More_games()
     {
         Host.Reset();
         Scene.Make("Menu", typeof(MainMenu)).GetComponent<MainMenu>().MoreGames();
@@ -100,7 +100,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_Challenge()
+    public void Challenge()
     {
         Host.Reset();
         Host.Scene("MainMenu", Program.MainMenu);
@@ -115,7 +115,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_Free_mode()
+    public void Free_mode()
     {
         Host.Reset();
         Host.Scene("MainMenu", Program.MainMenu);
@@ -129,7 +129,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_Google_ads()
+    public void Google_ads()
     {
         Host.Reset();
         Host.Scene("MainMenu", () => Scene.Make("ads", typeof(GoogleMobileAdsDemoScript)));
@@ -161,7 +161,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J46_Old_menu()
+    public void Old_menu()
     {
         Host.Reset();
         Screen.width = 2048;

@@ -32,7 +32,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J37_Level_scene()
+    public void Level_scene()
     {
         Host.Reset();
         ActiveObjects objects = Level(1);
@@ -75,7 +75,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J38_Bomb_timer()
+    public void Bomb_timer()
     {
         Host.Reset();
         GuiController.gameOver = GuiController.missionComplete = false;
@@ -135,7 +135,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J39_Mission_panels()
+    public void Mission_panels()
     {
         Host.Reset();
         PlayerPrefs.SetInt("SelectLevel", 2);
@@ -225,7 +225,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J40_Catch_or_escape()
+    public void Catch_or_escape()
     {
         Host.Reset();
         GuiController.missionComplete = GuiController.gameOver = false;
@@ -276,7 +276,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J41_Enemy_lookout()
+    public void Enemy_lookout()
     {
         Host.Reset();
         PlayerPrefs.SetInt("SelectLevel", 0);
@@ -309,7 +309,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J42_Start_animation()
+    public void Start_animation()
     {
         Host.Reset();
         Animator Started(int level)
@@ -329,7 +329,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J43_Barrel_respawn()
+    public void Barrel_respawn()
     {
         Host.Reset();
         GameObject barrel = Scene.Make("Barrel", typeof(InstantiateBarrel), typeof(Collider));
@@ -345,7 +345,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J44_Object_respawn()
+    public void Object_respawn()
     {
         Host.Reset();
         GameObject box = Scene.Make("Box", typeof(LoadObject), typeof(Collider));
@@ -360,7 +360,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J45_Mission_bonus()
+    public void Mission_bonus()
     {
         Host.Reset();
         MissionComplete.missionCompleteBonus = 50;
@@ -375,7 +375,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J47_Mode_by_tap()
+    public void Mode_by_tap()
     {
         Host.Reset();
         mode_Selection.mode_Name = null;

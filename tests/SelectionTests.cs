@@ -6,7 +6,7 @@ using Xunit;
 public class SelectionTests
 {
     [Fact]
-    public void J9_Area_choice()
+    public void Area_choice()
     {
         Host.Reset();
         GameObject city = Scene.Hidden("City"), village = Scene.Hidden("Village"), back = Scene.Hidden("back");
@@ -39,7 +39,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J13_Level_button_by_name()
+    public void Level_button_by_name()
     {
         Host.Reset();
         PlayerPrefs.SetInt("CitySelected", 1);
@@ -84,7 +84,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J8_Selection_camera()
+    public void Selection_camera()
     {
         Host.Reset();
         PlayerPrefs.SetInt("AreaCanvas", 1);
@@ -119,7 +119,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J10_Mode_choice()
+    public void Mode_choice()
     {
         Host.Reset();
         LevelSelection_Script.rotatecheck = false;
@@ -157,7 +157,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J11_Map_locks()
+    public void Map_locks()
     {
         Host.Reset();
         PlayerPrefs.SetInt("CitySelected", 1);
@@ -184,7 +184,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J12_Level_pick()
+    public void Level_pick()
     {
         Host.Reset();
         LevelSelection_Script.rotatecheck = false;
@@ -205,7 +205,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J14_Level_pages()
+    public void Level_pages()
     {
         Host.Reset();
         levelselection pages = Scene.Make("Pages", typeof(levelselection)).GetComponent<levelselection>();
@@ -225,7 +225,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void J15_Look_and_tap()
+    public void Look_and_tap()
     {
         Host.Reset();
         GameObject dog = Scene.Make("Dog", typeof(Collider));
